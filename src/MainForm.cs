@@ -362,7 +362,7 @@ namespace MangaReaderAssistant
             InitializeComponent();
 
             // Get location of directory
-            mainDirectory = Environment.CurrentDirectory;
+            mainDirectory = Application.StartupPath;
             // Stays empty until CreateConfigruationFile succeeds, so a failed build hands an empty
             // script to the worker.
             confiigurationFileContents = "";
@@ -647,8 +647,7 @@ namespace MangaReaderAssistant
         /// </summary>
         private void viewHelpButton_Click(object sender, EventArgs e)
         {
-            // Resolves against the working directory captured at startup, not the executable's
-            // folder, so launching from elsewhere cannot find the file.
+            // Open the help file beside the program
             try { Process.Start(mainDirectory + "\\Help.pdf"); }
             catch (Exception) { MessageBox.Show("An error occured while loading the help file. Try re-installing the application."); }
         }
