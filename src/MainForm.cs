@@ -55,7 +55,7 @@ namespace MangaReaderAssistant
         private System.Windows.Forms.Label label2;
 
         // Fields, enums, and others
-        private string confiigurationFileContents;
+        private string configurationFileContents;
         private string mainDirectory;
 
         #endregion
@@ -363,9 +363,9 @@ namespace MangaReaderAssistant
 
             // Get location of directory
             mainDirectory = Application.StartupPath;
-            // Stays empty until CreateConfigruationFile succeeds, so a failed build hands an empty
+            // Stays empty until CreateConfigurationFile succeeds, so a failed build hands an empty
             // script to the worker.
-            confiigurationFileContents = "";
+            configurationFileContents = "";
         }
 
         /// <summary>
@@ -401,7 +401,7 @@ namespace MangaReaderAssistant
         /// <summary>
         /// Create the reading script
         /// </summary>
-        private void CreateConfigruationFile()
+        private void CreateConfigurationFile()
         {
             // Initialize values
             int numberPages = DefaultNumberPages;
@@ -450,7 +450,7 @@ namespace MangaReaderAssistant
                 }
 
                 // Store script
-                confiigurationFileContents = readCurrentStripScript;
+                configurationFileContents = readCurrentStripScript;
 
                 // Store settings
                 Properties.Settings.Default.NumberPages = numberPages;
@@ -486,14 +486,14 @@ namespace MangaReaderAssistant
                 Application.DoEvents();
 
                 // Create the reading script
-                CreateConfigruationFile();
+                CreateConfigurationFile();
 
                 // Create parameters input structure
                 object paramStruct = new object();
                 // The base DoWorkEventArgs argument is unused; the script travels in the typed
                 // properties instead.
                 BackgroundScriptExecutionArguments arguments = new BackgroundScriptExecutionArguments(paramStruct);
-                arguments.ScriptToExecute = confiigurationFileContents;
+                arguments.ScriptToExecute = configurationFileContents;
                 arguments.NumberRepeats = 1;
                 // Throws if the worker is already busy; the disabled button normally prevents a
                 // second start.
