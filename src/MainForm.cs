@@ -376,14 +376,10 @@ namespace MangaReaderAssistant
             // Initialize return value
             bool returnValue = false;
 
-            // Perform validation
-            int readingSpeedMilliSec = 0;
-            int internetSpeedMilliSec = 0;
+            // Perform validation: track bar values are always valid, so only the two text boxes
+            // need checking.
             int numberPages = 0;
             int numberMovesPerPage = 0;
-            // Track bar values cannot fail to convert; only the two text boxes need checking.
-            readingSpeedMilliSec = Convert.ToInt32(readingSpeedTrackBar.Value);
-            internetSpeedMilliSec = Convert.ToInt32(internetSpeedTrackBar.Value);
             // Convert.ToInt32 accepts any integer, including zero or negatives, so an empty loop
             // is possible later and is not rejected here.
             try { numberPages = Convert.ToInt32(numberPagesTextBox.Text); }
@@ -406,9 +402,9 @@ namespace MangaReaderAssistant
             // Initialize values
             int numberPages = DefaultNumberPages;
             // Example: reading speed 5 and internet speed 20 give 500 ms and 2000 ms waits.
-            int readingSpeedMilliSec = Convert.ToInt32(readingSpeedTrackBar.Value) * TimeDelayFactor;
+            int readingSpeedMilliSec = readingSpeedTrackBar.Value * TimeDelayFactor;
             int numberMovesPerPage = DefaultNumberMovesPerPage;
-            int internetSpeedMilliSec = Convert.ToInt32(internetSpeedTrackBar.Value) * TimeDelayFactor;
+            int internetSpeedMilliSec = internetSpeedTrackBar.Value * TimeDelayFactor;
             try { numberPages = Convert.ToInt32(numberPagesTextBox.Text); }
             catch (Exception) { MessageBox.Show("Error: enter a valid integer number for \"Number of pages\"."); return; }
             try { numberMovesPerPage = Convert.ToInt32(numberMovesPerPageTextBox.Text); }
@@ -489,10 +485,9 @@ namespace MangaReaderAssistant
                 CreateConfigurationFile();
 
                 // Create parameters input structure
-                object paramStruct = new object();
                 // The base DoWorkEventArgs argument is unused; the script travels in the typed
                 // properties instead.
-                BackgroundScriptExecutionArguments arguments = new BackgroundScriptExecutionArguments(paramStruct);
+                BackgroundScriptExecutionArguments arguments = new BackgroundScriptExecutionArguments(new object());
                 arguments.ScriptToExecute = configurationFileContents;
                 arguments.NumberRepeats = 1;
                 // Throws if the worker is already busy; the disabled button normally prevents a
