@@ -131,8 +131,8 @@ namespace MangaReaderAssistant
             bool returnValue = false;
 
             // Perform function
-            int i = Convert.ToInt32(timeStr);
-            Thread.Sleep(i);
+            int waitMilliSec = Convert.ToInt32(timeStr);
+            Thread.Sleep(waitMilliSec);
 
             // Return
             returnValue = true;
