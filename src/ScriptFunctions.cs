@@ -197,12 +197,12 @@ namespace MangaReaderAssistant
             bool returnValue = false;
 
             // Get keys final string
-            int subString1LeftIndex = keysStr.IndexOf('"') + 1;
-            int subString1RightIndex = keysStr.LastIndexOf('"');
-            if (subString1RightIndex >= subString1LeftIndex)
+            int keysLeftIndex = keysStr.IndexOf('"') + 1;
+            int keysRightIndex = keysStr.LastIndexOf('"');
+            if (keysRightIndex >= keysLeftIndex)
             {
                 // Send keys
-                string keysFinalStr = keysStr.Substring(subString1LeftIndex, subString1RightIndex - subString1LeftIndex);
+                string keysFinalStr = keysStr.Substring(keysLeftIndex, keysRightIndex - keysLeftIndex);
                 // SendWait blocks until the target window has processed the keys, keeping the next
                 // Wait measured from delivery.
                 SendKeys.SendWait(keysFinalStr);
